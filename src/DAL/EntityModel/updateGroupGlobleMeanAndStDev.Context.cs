@@ -1,0 +1,39 @@
+namespace RedSheetDataLayer.DAL.EntityModel
+{
+    using System.Data.Entity;
+    using System.Data.Entity.Infrastructure;
+    using System.Data.Objects;
+    using System.Data.Objects.DataClasses;
+    
+    /// <summary>
+    /// Context used only to run the updateGroupGlobleMeanAndStDev procedure, which takes no
+    /// parameters.
+    /// </summary>
+    public class updateGroupGlobleMeanAndStDev : ObjectContext
+    {
+        public updateGroupGlobleMeanAndStDev()
+            : base("name=updateGroupGlobleMeanAndStDev", "updateGroupGlobleMeanAndStDev")
+        {
+            this.ContextOptions.LazyLoadingEnabled = true;
+        }
+    
+        public updateGroupGlobleMeanAndStDev(string connectionString)
+            : base(connectionString, "updateGroupGlobleMeanAndStDev")
+        {
+            this.ContextOptions.LazyLoadingEnabled = true;
+        }
+    
+        public updateGroupGlobleMeanAndStDev(System.Data.EntityClient.EntityConnection connection )
+            : base(connection, "updateGroupGlobleMeanAndStDev")
+        {
+            this.ContextOptions.LazyLoadingEnabled = true;
+        }
+    
+        public int extupdateGroupGlobleMeanAndStDev()
+        {
+            // The returned int is the count ExecuteFunction reports, not a computed mean or
+            // deviation.
+            return this.ExecuteFunction("updateGroupGlobleMeanAndStDev");
+        }
+    }
+}
