@@ -1,7 +1,7 @@
 using RedSheetDataLayer.DAL.Context;
 using RedSheetDataLayer.DAL.EntityModel;
 using System.Collections.Generic;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 
 namespace RedSheetDataLayer.Library
 {

@@ -358,7 +358,7 @@ namespace RedSheetDataLayer.Library
                     // When no user has this globalId, one is created with userTypeId 1, so first
                     // sign-in both registers and returns the id. Two calls at the same moment can
                     // both miss and insert two users.
-                    User user = new User();
+                    DAL.EntityModel.User user = new DAL.EntityModel.User();
                     user.globalId = new Guid(globalId);
                     user.createdDate = DateTime.Now;
                     user.userTypeId = 1;

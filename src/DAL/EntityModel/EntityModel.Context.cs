@@ -1,9 +1,9 @@
 using System;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
-using System.Data.EntityClient;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 
 namespace RedSheetDataLayer.DAL.EntityModel
 {
@@ -13,6 +13,18 @@ namespace RedSheetDataLayer.DAL.EntityModel
         public string ProviderKey { get; set; }
         public string UserId { get; set; }
         public virtual AspNetUser AspNetUser { get; set; }
+    }
+    public class AspNetUser
+    {
+        public string Id { get; set; }
+    }
+    public class AspNetRole
+    {
+        public string Id { get; set; }
+    }
+    public class AspNetUserClaim
+    {
+        public int Id { get; set; }
     }
     public class C__MigrationHistory
     {

@@ -1,8 +1,8 @@
 namespace RedSheetDataLayer.DAL.EntityModel
 {
     using System;
-    using System.Data.EntityClient;
-    using System.Data.Objects;
+    using System.Data.Entity.Core.EntityClient;
+    using System.Data.Entity.Core.Objects;
     
     public partial class MakeTestSetInActive : ObjectContext
     {

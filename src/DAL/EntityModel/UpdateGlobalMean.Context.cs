@@ -3,8 +3,8 @@ namespace RedSheetDataLayer.DAL.EntityModel
     using System;
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
     
     /// <summary>
     /// Context used only to run the UpdateGlobalMean stored procedure for one test set and user.
@@ -23,7 +23,7 @@ namespace RedSheetDataLayer.DAL.EntityModel
             this.ContextOptions.LazyLoadingEnabled = true;
         }
     
-        public UpdateGlobalMean(System.Data.EntityClient.EntityConnection connection )
+        public UpdateGlobalMean(System.Data.Entity.Core.EntityClient.EntityConnection connection )
             : base(connection, "UpdateGlobalMean")
         {
             this.ContextOptions.LazyLoadingEnabled = true;

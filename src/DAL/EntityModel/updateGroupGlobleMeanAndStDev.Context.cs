@@ -2,8 +2,8 @@ namespace RedSheetDataLayer.DAL.EntityModel
 {
     using System.Data.Entity;
     using System.Data.Entity.Infrastructure;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
     
     /// <summary>
     /// Context used only to run the updateGroupGlobleMeanAndStDev procedure, which takes no
@@ -23,7 +23,7 @@ namespace RedSheetDataLayer.DAL.EntityModel
             this.ContextOptions.LazyLoadingEnabled = true;
         }
     
-        public updateGroupGlobleMeanAndStDev(System.Data.EntityClient.EntityConnection connection )
+        public updateGroupGlobleMeanAndStDev(System.Data.Entity.Core.EntityClient.EntityConnection connection )
             : base(connection, "updateGroupGlobleMeanAndStDev")
         {
             this.ContextOptions.LazyLoadingEnabled = true;
