@@ -42,5 +42,15 @@ namespace RedSheetDataLayer.Tests
             Assert.Equal(id, tests.RemoveTest(new TestModel { TestId = id, isActive = true }, out error, out stackTrace));
             Assert.Empty(tests.GetActiveTestList(out error, out stackTrace));
         }
+
+        [Fact]
+        public void DeleteTestMakesTheTestInactive()
+        {
+            int id = tests.SetTest(new TestModel { TestName = "Open", isActive = true }, out error, out stackTrace);
+            Assert.Equal(0, tests.DeleteTest(new TestModel { TestId = id }, out error, out stackTrace));
+            Assert.Equal("", error);
+            Assert.False(Assert.Single(tests.GetTestList(out error, out stackTrace)).isActive);
+            Assert.InRange(Convert.ToDateTime(Scalar("SELECT updatedDate FROM Tests")), DateTime.Now.AddMinutes(-1), DateTime.Now);
+        }
     }
 }
