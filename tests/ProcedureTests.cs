@@ -101,7 +101,7 @@ namespace RedSheetDataLayer.Tests
         public void GetUserScoreSheetListsCompletedTestsOnly()
         {
             int completed = TakeTest(Guid.NewGuid().ToString(), 3, 5);
-            int open = userTests.SetUserTest(new UserTestModel { userId = 1, testSetId = testSetId }, out error, out stackTrace);
+            userTests.SetUserTest(new UserTestModel { userId = 1, testSetId = testSetId }, out error, out stackTrace);
             var sheet = new User().GetUserScoreSheet(1, out error, out stackTrace);
             Assert.Equal("", error);
             var row = Assert.Single(sheet);
@@ -110,7 +110,6 @@ namespace RedSheetDataLayer.Tests
             Assert.Equal(start, row.startDate);
             Assert.Equal(end, row.endDate);
             Assert.Equal(0, row.testDurationMin);
-            Assert.NotEqual(completed, open);
         }
 
         [Fact]

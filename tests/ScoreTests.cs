@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using RedSheetDataLayer.Library;
 using RedSheetDataLayer.Models;
 using Xunit;
@@ -39,6 +40,13 @@ namespace RedSheetDataLayer.Tests
             Assert.Equal(0, scores.DeleteScore(new ScoreModel { scoreId = id + 1 }, out error, out stackTrace));
             Assert.Equal(id, scores.DeleteScore(new ScoreModel { scoreId = id }, out error, out stackTrace));
             Assert.Empty(scores.GetScoreList(out error, out stackTrace));
+        }
+
+        [Fact]
+        public void SetUserTestScoreWithNoAnswersReportsError()
+        {
+            Assert.Equal("failed", scores.SetUserTestScore(new List<ScoreModel>(), out error, out stackTrace));
+            Assert.NotEqual("", error);
         }
     }
 }
