@@ -20,7 +20,7 @@ namespace RedSheetDataLayer.Tests
             var score = Assert.Single(scores.GetScore(id, out error, out stackTrace));
             Assert.Equal(5, score.testSetId);
             Assert.Equal(4m, score.score);
-            Assert.Equal(0, score.questionId);
+            Assert.Equal(4, score.questionId);
             Assert.Equal(0, scores.SetScore(new ScoreModel { scoreId = id + 1, score = 1 }, out error, out stackTrace));
         }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using RedSheetDataLayer.Library;
 using RedSheetDataLayer.Models;
@@ -62,6 +63,36 @@ namespace RedSheetDataLayer.Tests
             Assert.Equal("Scale", item.QuestionType);
             Assert.Equal(5, item.QuestionTypeValue);
             Assert.Equal(new[] { 1, 2 }, testQuestions.GetUserTestQuestionList(1, testId, 1, 2, out count, out error, out stackTrace).Select(m => m.Counter));
+        }
+
+        [Fact]
+        public void GetUserTestQuestionListCountsAPartialLastPage()
+        {
+            foreach (int questionId in questionIds)
+                Link(questionId);
+            int count;
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(2, testQuestions.GetUserTestQuestionList(1, testId, 1, 2, out count, out error, out stackTrace)[0].Page);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Execute("WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 66) INSERT INTO TestQuestions (TestId, QuestionId) SELECT TestId, QuestionId FROM TestQuestions, n");
+            Assert.Equal(2, testQuestions.GetUserTestQuestionList(1, testId, 2, 200, out count, out error, out stackTrace)[0].Page);
+            Assert.Equal(201, count);
+        }
+
+        [Fact]
+        public void GetUserTestQuestionListGivesZeroForATypeWithoutValue()
+        {
+            int typeId = new QuestionType().setQuestionType(new QuestionTypeModel { type = "Open", isActive = true }, out error, out stackTrace);
+            Link(new Question().setQuestion(new QuestionModel { QuestionTypeId = typeId, Question = "Why", isActive = true }, out error, out stackTrace));
+            int count;
+            Assert.Equal(0, Assert.Single(testQuestions.GetUserTestQuestionList(1, testId, 1, 2, out count, out error, out stackTrace)).QuestionTypeValue);
         }
 
         [Fact]

@@ -132,14 +132,14 @@ namespace RedSheetDataLayer.Library
             StackTrace = string.Empty;
             try
             {
-                // The insert path copies only the test set and score, so questionId and userTestId
-                // are left unset.
                 if (!(model.scoreId > 0))
                 {
                     var db = new DAL.EntityModel.Score
                     {
                         scoreId = model.scoreId,
                         testSetId = model.testSetId,
+                        questionId = model.questionId,
+                        userTestId = model.userTestId,
                         score1 = model.score,
                     };
                     _dbContext.Scores.Add(db);

@@ -145,7 +145,7 @@ namespace RedSheetDataLayer.Library
                     QuestionName = ps.Question.question1,
                     QuestionTypeID = ps.Question.questionTypeId,
                     QuestionType = ps.Question.QuestionType.type,
-                    QuestionTypeValue = ps.Question.QuestionType.value.Value,
+                    QuestionTypeValue = ps.Question.QuestionType.value ?? 0,
                 }).ToList<TestQuestionModel>();
 
                 // RecordCount is the total for the test, not the size of the returned page.
@@ -155,11 +155,10 @@ namespace RedSheetDataLayer.Library
                 if (Users.Count() > 0)
                 {
                     int Page = 0;
-                    // Page count is the ceiling of count / pageSize, read from the two-decimal
-                    // rounded quotient. For example, 23 rows with pageSize 10 give 2.30, so the
-                    // page count is 3. 20 rows give 2.00, so it is 2. A pageSize of 0 throws here,
+                    // Page count is the ceiling of count / pageSize. For example, 23 rows with
+                    // pageSize 10 give 3 pages, and 20 rows give 2. A pageSize of 0 throws here,
                     // the catch fills Error, and an empty list is returned.
-                    decimal pc = (Math.Round((decimal)Users.Count() / (decimal)pageSize, 2));
+                    decimal pc = (Math.Ceiling((decimal)Users.Count() / (decimal)pageSize));
                     string[] id = pc.ToString().Split('.');
                     if (id.Length > 1)
                     {

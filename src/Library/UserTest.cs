@@ -104,9 +104,7 @@ namespace RedSheetDataLayer.Library
                     usertest.testTekenDate = DateTime.Now;
                     usertest.testDurationMin = 0;
                     _dbContext.SaveChanges();
-                    // Returns the id from the caller's model, not the stored row's id, so a caller
-                    // that passes 0 gets 0 back even when the row was updated.
-                    return model.userTestId;
+                    return Convert.ToInt32(usertest.userTestId);
                 }
                 return 0;
             }
