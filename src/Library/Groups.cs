@@ -31,21 +31,21 @@ namespace RedSheetDataLayer.Library
             {
                 if (model.GroupID <= 0)
                 {
-                    var Locger = new Group();
-                    Locger.groupName = model.GroupName;
-                    Locger.isActive = model.isActive;
-                    _dbContext.Groups.Add(Locger);
+                    var group = new Group();
+                    group.groupName = model.GroupName;
+                    group.isActive = model.isActive;
+                    _dbContext.Groups.Add(group);
                     _dbContext.SaveChanges();
                     // The id is read after SaveChanges, since the database assigns it on insert.
-                    return Locger.groupId;
+                    return group.groupId;
                 }
                 else
                 {
-                    var Locger = _dbContext.Groups.Where(s => s.groupId == model.GroupID).FirstOrDefault();
-                    if (Locger != null)
+                    var group = _dbContext.Groups.Where(s => s.groupId == model.GroupID).FirstOrDefault();
+                    if (group != null)
                     {
-                        Locger.groupName = model.GroupName;
-                        Locger.isActive = model.isActive;
+                        group.groupName = model.GroupName;
+                        group.isActive = model.isActive;
                         _dbContext.SaveChanges();
                         // Returns the caller's id, which matches the row just found.
                         return model.GroupID;

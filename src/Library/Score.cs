@@ -59,7 +59,7 @@ namespace RedSheetDataLayer.Library
             StackTrace = string.Empty;
             try
             {
-                DAL.EntityModel.Score entityDeclaration;
+                DAL.EntityModel.Score score;
 
                 _dbContext = GetDbContext();
                 Error = string.Empty;
@@ -67,7 +67,7 @@ namespace RedSheetDataLayer.Library
                 foreach (ScoreModel model in modelList)
                 {
 
-                    entityDeclaration = new DAL.EntityModel.Score
+                    score = new DAL.EntityModel.Score
                     {
                         scoreId = model.scoreId,
                         testSetId = model.testSetId,
@@ -76,7 +76,7 @@ namespace RedSheetDataLayer.Library
                         score1 = model.score,
                     };
 
-                    _dbContext.Scores.Add(entityDeclaration);
+                    _dbContext.Scores.Add(score);
                     // Saving inside the loop commits each score on its own, so a failure partway
                     // leaves the earlier scores stored while the method still reports "failed".
                     _dbContext.SaveChanges();
@@ -134,7 +134,7 @@ namespace RedSheetDataLayer.Library
             {
                 if (!(model.scoreId > 0))
                 {
-                    var db = new DAL.EntityModel.Score
+                    var newScore = new DAL.EntityModel.Score
                     {
                         scoreId = model.scoreId,
                         testSetId = model.testSetId,
@@ -142,9 +142,9 @@ namespace RedSheetDataLayer.Library
                         userTestId = model.userTestId,
                         score1 = model.score,
                     };
-                    _dbContext.Scores.Add(db);
+                    _dbContext.Scores.Add(newScore);
                     _dbContext.SaveChanges();
-                    return Convert.ToInt32((db.scoreId));
+                    return Convert.ToInt32((newScore.scoreId));
                 }
                 DAL.EntityModel.Score score =
                     _dbContext.Scores.Where(s => s.scoreId == model.scoreId).FirstOrDefault();
@@ -292,7 +292,7 @@ namespace RedSheetDataLayer.Library
             List<GetUserScorePolychronicCalculation_Result> UserScorePolychronicCalculation = new List<GetUserScorePolychronicCalculation_Result>();
             Error = string.Empty;
             StackTrace = string.Empty;
-            var modelList = new UserReports();
+            var userReports = new UserReports();
             try
             {
                 ObjectResult<GetUserScore_Result> resultSet1;
@@ -334,17 +334,17 @@ namespace RedSheetDataLayer.Library
 
                 // The GroupType match is exact and case-sensitive, so rows with any other label
                 // appear in no group.
-                modelList.UserScore = UserScore;
-                modelList.UserScoreMonochronicCalculationCritical = UserScoreMonochronicCalculation.Where(m => m.GroupType == "Critical").ToList();
-                modelList.UserScoreMonochronicCalculationStrategic = UserScoreMonochronicCalculation.Where(m => m.GroupType == "Strategic").ToList();
-                modelList.UserScoreMonochronicCalculationAcquisition = UserScoreMonochronicCalculation.Where(m => m.GroupType == "Acquisition").ToList();
-                modelList.UserScoreMonochronicCalculationLeverage = UserScoreMonochronicCalculation.Where(m => m.GroupType == "Leverage").ToList();
+                userReports.UserScore = UserScore;
+                userReports.UserScoreMonochronicCalculationCritical = UserScoreMonochronicCalculation.Where(m => m.GroupType == "Critical").ToList();
+                userReports.UserScoreMonochronicCalculationStrategic = UserScoreMonochronicCalculation.Where(m => m.GroupType == "Strategic").ToList();
+                userReports.UserScoreMonochronicCalculationAcquisition = UserScoreMonochronicCalculation.Where(m => m.GroupType == "Acquisition").ToList();
+                userReports.UserScoreMonochronicCalculationLeverage = UserScoreMonochronicCalculation.Where(m => m.GroupType == "Leverage").ToList();
 
 
-                modelList.UserScorePolychronicCalculationCritical = UserScorePolychronicCalculation.Where(m => m.GroupType == "Critical").ToList();
-                modelList.UserScorePolychronicCalculationStrategic = UserScorePolychronicCalculation.Where(m => m.GroupType == "Strategic").ToList();
-                modelList.UserScorePolychronicCalculationAcquisition = UserScorePolychronicCalculation.Where(m => m.GroupType == "Acquisition").ToList();
-                modelList.UserScorePolychronicCalculationLeverage = UserScorePolychronicCalculation.Where(m => m.GroupType == "Leverage").ToList();
+                userReports.UserScorePolychronicCalculationCritical = UserScorePolychronicCalculation.Where(m => m.GroupType == "Critical").ToList();
+                userReports.UserScorePolychronicCalculationStrategic = UserScorePolychronicCalculation.Where(m => m.GroupType == "Strategic").ToList();
+                userReports.UserScorePolychronicCalculationAcquisition = UserScorePolychronicCalculation.Where(m => m.GroupType == "Acquisition").ToList();
+                userReports.UserScorePolychronicCalculationLeverage = UserScorePolychronicCalculation.Where(m => m.GroupType == "Leverage").ToList();
             }
             catch (Exception ex)
             {
@@ -352,7 +352,7 @@ namespace RedSheetDataLayer.Library
                 StackTrace = ex.StackTrace;
             }
 
-            return modelList;
+            return userReports;
         }
     }
 }

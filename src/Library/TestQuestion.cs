@@ -75,12 +75,12 @@ namespace RedSheetDataLayer.Library
         public List<TestQuestionModel> GetTestQuestionList(out string Error, out string StackTrace)
         {
             _dbContext = GetDbContext();
-            List<TestQuestionModel> Users = null;
+            List<TestQuestionModel> testQuestions = null;
             Error = string.Empty;
             StackTrace = string.Empty;
             try
             {
-                Users = _dbContext.TestQuestions.AsEnumerable().Select(ps => new TestQuestionModel()
+                testQuestions = _dbContext.TestQuestions.AsEnumerable().Select(ps => new TestQuestionModel()
                 {
                     TestQuestionId = Convert.ToInt32(ps.TestQuestionId),
                     TestId = ps.TestId,
@@ -92,7 +92,7 @@ namespace RedSheetDataLayer.Library
                 Error = ex.Message;
                 StackTrace = ex.StackTrace;
             }
-            return Users;
+            return testQuestions;
         }
 
         /// <summary>
@@ -101,12 +101,12 @@ namespace RedSheetDataLayer.Library
         public List<TestQuestionModel> GetActiveTestQuestionList(out string Error, out string StackTrace)
         {
             _dbContext = GetDbContext();
-            List<TestQuestionModel> Users = null;
+            List<TestQuestionModel> testQuestions = null;
             Error = string.Empty;
             StackTrace = string.Empty;
             try
             {
-                Users = _dbContext.TestQuestions.AsEnumerable().Select(ps => new TestQuestionModel()
+                testQuestions = _dbContext.TestQuestions.AsEnumerable().Select(ps => new TestQuestionModel()
                 {
                     TestQuestionId = Convert.ToInt32(ps.TestQuestionId),
                     TestId = ps.TestId,
@@ -118,13 +118,13 @@ namespace RedSheetDataLayer.Library
                 Error = ex.Message;
                 StackTrace = ex.StackTrace;
             }
-            return Users;
+            return testQuestions;
         }
 
         public List<TestQuestionModel> GetUserTestQuestionList(int userId, int testId,int pageIndex, int pageSize, out int RecordCount, out string Error, out string StackTrace)
         {
             _dbContext = GetDbContext();
-            List<TestQuestionModel> Users = null;
+            List<TestQuestionModel> testQuestions = null;
             List<TestQuestionModel> ret = new List<TestQuestionModel>();
             Error = string.Empty;
             StackTrace = string.Empty;
@@ -135,7 +135,7 @@ namespace RedSheetDataLayer.Library
                 // The filter and projection run in memory after AsEnumerable. This lets the
                 // captured count++ number the rows 1, 2, 3… across the whole test before paging.
                 // So Counter gives the position in the full list, not within the page.
-                Users = _dbContext.TestQuestions.AsEnumerable().Where(m=>m.TestId == testId).Select(ps => new TestQuestionModel()
+                testQuestions = _dbContext.TestQuestions.AsEnumerable().Where(m=>m.TestId == testId).Select(ps => new TestQuestionModel()
                 {
                     Counter = count++,
                     TestQuestionId = Convert.ToInt32(ps.TestQuestionId),
@@ -149,28 +149,28 @@ namespace RedSheetDataLayer.Library
                 }).ToList<TestQuestionModel>();
 
                 // RecordCount is the total for the test, not the size of the returned page.
-                RecordCount = Users.Count;
-                PagedList.IPagedList<TestQuestionModel> pagedUsers = null;
+                RecordCount = testQuestions.Count;
+                PagedList.IPagedList<TestQuestionModel> pagedTestQuestions = null;
 
-                if (Users.Count() > 0)
+                if (testQuestions.Count() > 0)
                 {
                     int Page = 0;
                     // Page count is the ceiling of count / pageSize. For example, 23 rows with
                     // pageSize 10 give 3 pages, and 20 rows give 2. A pageSize of 0 throws here,
                     // the catch fills Error, and an empty list is returned.
-                    decimal pc = (Math.Ceiling((decimal)Users.Count() / (decimal)pageSize));
-                    string[] id = pc.ToString().Split('.');
-                    if (id.Length > 1)
+                    decimal pc = (Math.Ceiling((decimal)testQuestions.Count() / (decimal)pageSize));
+                    string[] parts = pc.ToString().Split('.');
+                    if (parts.Length > 1)
                     {
                         // Any non-zero fraction means a partial last page, which counts as one
                         // more page.
-                        if (Convert.ToInt32(id[1]) > 0)
+                        if (Convert.ToInt32(parts[1]) > 0)
                         {
-                            Page = Convert.ToInt32(id[0]) + 1;
+                            Page = Convert.ToInt32(parts[0]) + 1;
                         }
                         else
                         {
-                            Page = Convert.ToInt32(id[0]);
+                            Page = Convert.ToInt32(parts[0]);
                         }
                     }
                     else
@@ -180,18 +180,18 @@ namespace RedSheetDataLayer.Library
 
                     // Every row carries the same total and page count, so a caller can read them
                     // from any single item.
-                    foreach (var item in Users)
+                    foreach (var item in testQuestions)
                     {
-                        item.TotalResult = (int)Users.Count();
+                        item.TotalResult = (int)testQuestions.Count();
                         item.Page = Page;
                     }
                     // PagedList page numbers start at 1. A pageIndex below 1 throws and is
                     // reported through Error.
-                    pagedUsers = Users.ToPagedList<TestQuestionModel>(pageIndex, pageSize);
+                    pagedTestQuestions = testQuestions.ToPagedList<TestQuestionModel>(pageIndex, pageSize);
                 }
-                if (pagedUsers != null)
+                if (pagedTestQuestions != null)
                 {
-                    ret = pagedUsers.ToList<TestQuestionModel>();
+                    ret = pagedTestQuestions.ToList<TestQuestionModel>();
                 }
                 return ret.ToList<TestQuestionModel>();
             }
@@ -208,12 +208,12 @@ namespace RedSheetDataLayer.Library
         public List<TestQuestionModel> GetTestQuestion(int testQuestionId, out string Error, out string StackTrace)
         {
             _dbContext = GetDbContext();
-            List<TestQuestionModel> Users = null;
+            List<TestQuestionModel> testQuestions = null;
             Error = string.Empty;
             StackTrace = string.Empty;
             try
             {
-                Users = _dbContext.TestQuestions.AsEnumerable().Where(m => m.TestQuestionId == testQuestionId).Select(ps => new TestQuestionModel()
+                testQuestions = _dbContext.TestQuestions.AsEnumerable().Where(m => m.TestQuestionId == testQuestionId).Select(ps => new TestQuestionModel()
                 {
                     TestQuestionId = Convert.ToInt32(ps.TestQuestionId),
                     TestId = ps.TestId,
@@ -225,7 +225,7 @@ namespace RedSheetDataLayer.Library
                 Error = ex.Message;
                 StackTrace = ex.StackTrace;
             }
-            return Users;
+            return testQuestions;
         }
 
         /// <summary>
@@ -341,14 +341,14 @@ namespace RedSheetDataLayer.Library
         public TupleModel GetTestQuestionControl(out string Error, out string StackTrace)
         {
             _dbContext = GetDbContext();
-            List<QuestionTypeModel> RoleList = null;
+            List<QuestionTypeModel> QuestionTypeList = null;
             var tuple = new TupleModel();
             Error = string.Empty;
             StackTrace = string.Empty;
             try
             {
                 // isActive == true also excludes rows where isActive is null.
-                RoleList = _dbContext.QuestionTypes.AsEnumerable().Where(m => m.isActive == true).Select(ps => new QuestionTypeModel()
+                QuestionTypeList = _dbContext.QuestionTypes.AsEnumerable().Where(m => m.isActive == true).Select(ps => new QuestionTypeModel()
                 {
                     questionTypeId = ps.questionTypeId,
                     type = ps.type,
@@ -368,7 +368,7 @@ namespace RedSheetDataLayer.Library
                 }).ToList<GroupModel>();
 
                 tuple.GroupModel = GroupList;
-                tuple.QuestionTypeModel = RoleList;
+                tuple.QuestionTypeModel = QuestionTypeList;
             }
             catch (Exception ex)
             {

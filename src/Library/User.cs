@@ -179,9 +179,9 @@ namespace RedSheetDataLayer.Library
             {
                 // The connection string is looked up by the name GetUserScoreSheetModel. The using
                 // block disposes this context, even when enumeration throws.
-                using (GetUserScoreSheet extGetUserScoreSheet = new DAL.EntityModel.GetUserScoreSheet(DAL.Context.Common.GetEntityConnectionString("GetUserScoreSheetModel")))
+                using (GetUserScoreSheet db = new DAL.EntityModel.GetUserScoreSheet(DAL.Context.Common.GetEntityConnectionString("GetUserScoreSheetModel")))
                 {
-                    var query = extGetUserScoreSheet.extGetUserScoreSheet(userId);
+                    var query = db.extGetUserScoreSheet(userId);
 
                     if (query != null)
                     {

@@ -147,20 +147,18 @@ namespace RedSheetDataLayer.DAL.EntityModel
             }
             set
             {
-                // The hooks for avgscore are named Onavgscore_result, not after the property. Any
-                // implementation in another partial part must use these names.
-                Onavgscore_resultChanging(value);
+                OnavgscoreChanging(value);
                 ReportPropertyChanging("avgscore");
                 // A null value is kept as null and never turned into zero. Check HasValue before
                 // doing arithmetic with it.
                 _avgscore = StructuralObject.SetValidValue(value, "avgscore");
                 ReportPropertyChanged("avgscore");
-                Onavgscore_resultChanged();
+                OnavgscoreChanged();
             }
         }
         private Decimal? _avgscore;
-        partial void Onavgscore_resultChanging(Decimal? value);
-        partial void Onavgscore_resultChanged();
+        partial void OnavgscoreChanging(Decimal? value);
+        partial void OnavgscoreChanged();
     
         /// <summary>
         /// No Metadata Documentation available.
@@ -519,19 +517,17 @@ namespace RedSheetDataLayer.DAL.EntityModel
             }
             set
             {
-                // The hooks are named Onmonochronic_result, which differs from the property name.
-                // Implementations in other partial parts must use these names.
-                Onmonochronic_resultChanging(value);
+                OnmonochronicChanging(value);
                 ReportPropertyChanging("monochronic");
                 // The value is kept as text. Any numeric meaning has to be parsed by the caller.
                 _monochronic = StructuralObject.SetValidValue(value, true, "monochronic");
                 ReportPropertyChanged("monochronic");
-                Onmonochronic_resultChanged();
+                OnmonochronicChanged();
             }
         }
         private global::System.String _monochronic;
-        partial void Onmonochronic_resultChanging(global::System.String value);
-        partial void Onmonochronic_resultChanged();
+        partial void OnmonochronicChanging(global::System.String value);
+        partial void OnmonochronicChanged();
     
         /// <summary>
         /// No Metadata Documentation available.
@@ -759,18 +755,16 @@ namespace RedSheetDataLayer.DAL.EntityModel
             }
             set
             {
-                // The hooks are named Onpolychronic_result, not after the property. Other partial
-                // parts must match these names.
-                Onpolychronic_resultChanging(value);
+                OnpolychronicChanging(value);
                 ReportPropertyChanging("polychronic");
                 _polychronic = StructuralObject.SetValidValue(value, true, "polychronic");
                 ReportPropertyChanged("polychronic");
-                Onpolychronic_resultChanged();
+                OnpolychronicChanged();
             }
         }
         private global::System.String _polychronic;
-        partial void Onpolychronic_resultChanging(global::System.String value);
-        partial void Onpolychronic_resultChanged();
+        partial void OnpolychronicChanging(global::System.String value);
+        partial void OnpolychronicChanged();
     
         /// <summary>
         /// No Metadata Documentation available.
