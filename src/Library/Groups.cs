@@ -181,7 +181,7 @@ namespace RedSheetDataLayer.Library
                     if (Group != null)
                     {
 
-                        Group.isActive = !model.isActive; ;
+                        Group.isActive = !model.isActive;
                         _dbContext.SaveChanges();
                         return model.GroupID;
                     }

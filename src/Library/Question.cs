@@ -183,9 +183,9 @@ namespace RedSheetDataLayer.Library
             int _questionTypeId = 0;
 
             if (groupId.HasValue)
-                _groupId = Convert.ToInt32(groupId);
+                _groupId = groupId.Value;
             if (QuestionTypeId.HasValue)
-                _questionTypeId = Convert.ToInt32(QuestionTypeId);
+                _questionTypeId = QuestionTypeId.Value;
 
             //Question retVal
             List<QuestionModel> retVallQuestion = null;
@@ -201,9 +201,9 @@ namespace RedSheetDataLayer.Library
                                    where (((ps.isActive == true)
                                    && ps.question1.Contains(searchKeyWork))
                                    &&
-                                   (ps.groupId == Convert.ToInt32(_groupId) || (_groupId == 0))
+                                   (ps.groupId == _groupId || (_groupId == 0))
                                    &&
-                                   (ps.questionTypeId == Convert.ToInt32(QuestionTypeId) || (_questionTypeId == 0))
+                                   (ps.questionTypeId == _questionTypeId || (_questionTypeId == 0))
                                    )
                                    select new QuestionModel()
                                    {
@@ -263,9 +263,9 @@ namespace RedSheetDataLayer.Library
             int _questionTypeId = 0;
 
             if (groupId.HasValue)
-                _groupId = Convert.ToInt32(groupId);
+                _groupId = groupId.Value;
             if (QuestionTypeId.HasValue)
-                _questionTypeId = Convert.ToInt32(QuestionTypeId);
+                _questionTypeId = QuestionTypeId.Value;
 
             //Question retVal
             List<QuestionModel> retVallQuestion = null;
@@ -275,9 +275,9 @@ namespace RedSheetDataLayer.Library
                 retVallQuestion = (from ps in _dbContext.Questions.AsEnumerable()
                                    where ((ps.question1.Contains(searchKeyWork))
                                    &&
-                                   (ps.groupId == Convert.ToInt32(_groupId) || (_groupId == 0))
+                                   (ps.groupId == _groupId || (_groupId == 0))
                                    &&
-                                   (ps.questionTypeId == Convert.ToInt32(QuestionTypeId) || (_questionTypeId == 0))
+                                   (ps.questionTypeId == _questionTypeId || (_questionTypeId == 0))
                                    )
                                    select new QuestionModel()
                                    {

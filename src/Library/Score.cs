@@ -62,8 +62,6 @@ namespace RedSheetDataLayer.Library
                 DAL.EntityModel.Score score;
 
                 _dbContext = GetDbContext();
-                Error = string.Empty;
-                StackTrace = string.Empty;
                 foreach (ScoreModel model in modelList)
                 {
 
@@ -94,8 +92,7 @@ namespace RedSheetDataLayer.Library
                     // The duration is local now minus testTekenDate, truncated to whole minutes; a
                     // start of 10:00 and a finish at 10:47:50 store 47.
                     DateTime starttime = Convert.ToDateTime(TimeDetails.testTekenDate);
-                    System.DateTime datetime = System.DateTime.Now;
-                    TimeSpan timeDiff = datetime.Subtract(starttime);
+                    TimeSpan timeDiff = DateTime.Now.Subtract(starttime);
                     TimeDetails.testDurationMin = (int)timeDiff.TotalMinutes;
                     TimeDetails.isTestCompleted = true;
                     _dbContext.SaveChanges();
@@ -144,7 +141,7 @@ namespace RedSheetDataLayer.Library
                     };
                     _dbContext.Scores.Add(newScore);
                     _dbContext.SaveChanges();
-                    return Convert.ToInt32((newScore.scoreId));
+                    return Convert.ToInt32(newScore.scoreId);
                 }
                 DAL.EntityModel.Score score =
                     _dbContext.Scores.Where(s => s.scoreId == model.scoreId).FirstOrDefault();

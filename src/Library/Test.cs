@@ -83,8 +83,7 @@ namespace RedSheetDataLayer.Library
             {
                 // AsEnumerable pulls every row into memory; the mapping and any filter below run
                 // in the process, not in SQL.
-                var data = _dbContext.Tests.AsEnumerable();
-                lstTestData = data.Select(ps => new TestModel { TestId = ps.testId, TestName = ps.TestName, createdDate = ps.createDate, isActive = ps.isActive }).ToList();
+                lstTestData = _dbContext.Tests.AsEnumerable().Select(ps => new TestModel { TestId = ps.testId, TestName = ps.TestName, createdDate = ps.createDate, isActive = ps.isActive }).ToList();
 
 
                 return lstTestData;
@@ -106,8 +105,7 @@ namespace RedSheetDataLayer.Library
             StackTrace = string.Empty;
             try
             {
-                var data = _dbContext.Tests.AsEnumerable().Where(m => m.isActive == true);
-                lstTestData = data.Select(ps => new TestModel { TestId = ps.testId, TestName = ps.TestName, createdDate = ps.createDate, isActive = ps.isActive }).ToList();
+                lstTestData = _dbContext.Tests.AsEnumerable().Where(m => m.isActive == true).Select(ps => new TestModel { TestId = ps.testId, TestName = ps.TestName, createdDate = ps.createDate, isActive = ps.isActive }).ToList();
 
 
                 return lstTestData;
@@ -131,8 +129,7 @@ namespace RedSheetDataLayer.Library
             StackTrace = string.Empty;
             try
             {
-                var data = _dbContext.Tests.AsEnumerable().Where(m => m.isActive == true && m.testId == testId);
-                lstTestData = data.Select(ps => new TestModel { TestId = ps.testId, TestName = ps.TestName, createdDate = ps.createDate, isActive = ps.isActive }).ToList();
+                lstTestData = _dbContext.Tests.AsEnumerable().Where(m => m.isActive == true && m.testId == testId).Select(ps => new TestModel { TestId = ps.testId, TestName = ps.TestName, createdDate = ps.createDate, isActive = ps.isActive }).ToList();
 
 
                 return lstTestData;

@@ -16,9 +16,7 @@ namespace RedSheetDataLayer.Library
         /// </summary>
         public RedSheetEntities GetDbContext()
         {
-            RedSheetEntities _DbContext;
-            _DbContext = new RedSheetEntities();
-            return _DbContext;
+            return new RedSheetEntities();
         }
 
         /// <summary>
@@ -158,7 +156,7 @@ namespace RedSheetDataLayer.Library
                     // Page count is the ceiling of count / pageSize. For example, 23 rows with
                     // pageSize 10 give 3 pages, and 20 rows give 2. A pageSize of 0 throws here,
                     // the catch fills Error, and an empty list is returned.
-                    decimal pc = (Math.Ceiling((decimal)testQuestions.Count() / (decimal)pageSize));
+                    decimal pc = Math.Ceiling((decimal)testQuestions.Count() / pageSize);
                     string[] parts = pc.ToString().Split('.');
                     if (parts.Length > 1)
                     {
@@ -182,7 +180,7 @@ namespace RedSheetDataLayer.Library
                     // from any single item.
                     foreach (var item in testQuestions)
                     {
-                        item.TotalResult = (int)testQuestions.Count();
+                        item.TotalResult = testQuestions.Count();
                         item.Page = Page;
                     }
                     // PagedList page numbers start at 1. A pageIndex below 1 throws and is

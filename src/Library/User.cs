@@ -148,16 +148,9 @@ namespace RedSheetDataLayer.Library
                     model.globalId = new Guid(globleId);
                     model.userTypeId = 1;
                     model.createdDate = DateTime.Now;
-                    string strError = string.Empty;
-                    string strEx = string.Empty;
                     // SetUser reports failure through its own outputs and a return of 0, not by
-                    // throwing, so its Error and StackTrace are copied out here.
-                    int uId = SetUser(model, out strError, out strEx);
-
-                    Error = strError;
-                    StackTrace = strEx;
-
-                    return uId;
+                    // throwing, so its Error and StackTrace are handed out as they are.
+                    return SetUser(model, out Error, out StackTrace);
                 }
             }
             catch (Exception ex)

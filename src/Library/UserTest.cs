@@ -50,8 +50,7 @@ namespace RedSheetDataLayer.Library
                     _dbContext.SaveChanges();
                     // The key is filled in by SaveChanges. Convert.ToInt32 throws
                     // OverflowException past int.MaxValue, which lands in the catch and gives 0.
-                    int implid = Convert.ToInt32(testset.testSetId);
-                    return implid;
+                    return Convert.ToInt32(testset.testSetId);
                 }
                 else
                 {
@@ -128,22 +127,21 @@ namespace RedSheetDataLayer.Library
                 if (model.userTestId <= 0)
                 {
                     DAL.EntityModel.UserTest usertest = new DAL.EntityModel.UserTest();
-                    usertest.userId = (long?)model.userId;
+                    usertest.userId = model.userId;
             
-                    usertest.testSetId = (long?)model.testSetId;
+                    usertest.testSetId = model.testSetId;
             
                     _dbContext.UserTests.Add(usertest);
                     _dbContext.SaveChanges();
-                    int implid = Convert.ToInt32(usertest.userTestId);
-                    return implid;
+                    return Convert.ToInt32(usertest.userTestId);
                 }
                 else
                 {
                     var usertest = _dbContext.UserTests.Where(s => s.userTestId == model.userTestId).FirstOrDefault();
                     if (usertest != null)
                     {
-                        usertest.userId = (long?)model.userId;
-                        usertest.testSetId = (long?)model.testSetId;
+                        usertest.userId = model.userId;
+                        usertest.testSetId = model.testSetId;
             
                         _dbContext.SaveChanges();
                         return model.userTestId;
@@ -166,8 +164,7 @@ namespace RedSheetDataLayer.Library
             {
                 // Counts Score rows for the test set rather than summing them; 0 is returned for
                 // none and also on error.
-                int score = _dbContext.Scores.Where(m => m.testSetId == testsetid).Count();
-                return score;
+                return _dbContext.Scores.Where(m => m.testSetId == testsetid).Count();
             }
             catch (Exception ex)
             {

@@ -19,8 +19,7 @@ namespace RedSheetDataLayer.Library
         /// </summary>
         public RedSheetEntities GetDbContext()
         {
-            RedSheetEntities dbContext = new RedSheetEntities();
-            return dbContext;
+            return new RedSheetEntities();
         }
 
         //Insert new record into the database
@@ -82,8 +81,6 @@ namespace RedSheetDataLayer.Library
 
             List<UserTypeModel> functionReturnValue = null;
 
-
-            functionReturnValue = null;
             Error = string.Empty;
             StackTrace = string.Empty;
             try
@@ -115,8 +112,6 @@ namespace RedSheetDataLayer.Library
 
             List<UserTypeModel> functionReturnValue = null;
 
-
-            functionReturnValue = null;
             Error = string.Empty;
             StackTrace = string.Empty;
             try
@@ -144,8 +139,6 @@ namespace RedSheetDataLayer.Library
 
             List<UserTypeModel> functionReturnValue = null;
 
-
-            functionReturnValue = null;
             Error = string.Empty;
             StackTrace = string.Empty;
             try
