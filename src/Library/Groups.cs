@@ -177,11 +177,11 @@ namespace RedSheetDataLayer.Library
             {
                 if (model.GroupID > 0)
                 {
-                    var Group = _dbContext.Groups.Where(s => s.groupId == model.GroupID).FirstOrDefault();
-                    if (Group != null)
+                    var group = _dbContext.Groups.Where(s => s.groupId == model.GroupID).FirstOrDefault();
+                    if (group != null)
                     {
 
-                        Group.isActive = !model.isActive;
+                        group.isActive = !model.isActive;
                         _dbContext.SaveChanges();
                         return model.GroupID;
                     }
@@ -209,10 +209,10 @@ namespace RedSheetDataLayer.Library
             {
                 if (model.GroupID > 0)
                 {
-                    var Group = _dbContext.Groups.Where(s => s.groupId == model.GroupID).FirstOrDefault();
-                    if (Group != null)
+                    var group = _dbContext.Groups.Where(s => s.groupId == model.GroupID).FirstOrDefault();
+                    if (group != null)
                     {
-                        _dbContext.Groups.Remove(Group);
+                        _dbContext.Groups.Remove(group);
                         _dbContext.SaveChanges();
                         return model.GroupID;
                     }
